@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Removes its own game object when MouseDown is called.
+/// Removes its own game object when it is tapped (the engine calls OnMouseDown).
 /// </summary>
 public class DestroyEnemyMissle : MonoBehaviour
 {
@@ -17,7 +17,7 @@ public class DestroyEnemyMissle : MonoBehaviour
         
     }
 
-    void MouseDown()
+    void OnMouseDown()
     {
         Destroy(gameObject);
     }

@@ -24,11 +24,13 @@ public class Level5Code : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        // Starts paused until NextButton. Both static counters are reset so earlier scenes don't
-        // count.
+        // Starts paused until NextButton. Both static counters and both static flags are reset so
+        // earlier scenes, or an earlier try at this level, don't count.
         Time.timeScale = 0;
         TerroristHealth.YokEdilenDusmanlar = 0;
         BuildingHealth.YokEdilenBinalar = 0;
+        SyriaHealth.syriaSoldierIsDead = false;
+        hasardurdur = false;
 
     }
 	

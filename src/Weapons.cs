@@ -40,6 +40,7 @@ public class Weapons : MonoBehaviour
     //START
     void Start()
     {
+        durdur = false;                         //static: pause menüsünden çıkılan levelden kalmasın
         StartCoroutine(freeze());
         MissleinstanitePoint = GameObject.Find("MissleInstanitePoint");
         enemyMainCodeAudioSource = GameObject.Find("EnemyMainCode").GetComponent<AudioSource>();

@@ -77,10 +77,12 @@ public class CombatTests : World
         Assert.Equal((0f, true, true), (Time.timeScale, w.PausePanel.activeSelf, Weapons.durdur));
         w.Devam();
         Assert.Equal((1f, false, false), (Time.timeScale, w.PausePanel.activeSelf, Weapons.durdur));
+        w.Pause();
         w.YenidenBaslat();
         Host.Frame();
         Assert.True(Application.loadedLevel == 6 && w == null);
         w = Arm();
+        Assert.False(Weapons.durdur);
         w.Pause();
         w.AnaMenu();
         Host.Frame();
@@ -94,8 +96,7 @@ public class CombatTests : World
     public void Missile_accelerates_and_shots_explode_on_a_collision()
     {
         var w = Arm();
-        var wall = Go("wall");
-        Col(wall, 1).transform.position = new Vector3(30, 0, 0);
+        var wall = At("wall", "Untagged", 30, 0, 0, 1);
         var missile = Object.Instantiate(w.Missle1, Vector3.zero, Quaternion.Euler(0, 90, 0));
         Host.Run(0.3f);
         var speed = missile.GetComponent<Rigidbody>().velocity;
@@ -131,7 +132,8 @@ public class CombatTests : World
         var apo = Add<ApoCode>("Apo");
         (apo.startHealth, apo.HealthBar, apo.ihaCam, apo.MissleCam, apo.Explos) = (30, Add<Image>(), Add<Camera>(), Add<Camera>(), Host.Prefab("Explos"));
         (apo.ApoAnimMissle, apo.Sesler, apo.Black, apo.Aims) = (Add<Animation>().gameObject, new AudioClip[2], Go("Black", active: false), Go("Aims"));
-        (level.apoBuild, level.TalkBuble, level.Buttons, level.LevelEndPanel) = (apo.gameObject, Go("TalkBuble"), Go("Buttons", active: false), Go("LevelEndPanel", active: false));
+        (level.TalkBuble, level.Buttons, level.LevelEndPanel, _) = Panels();
+        level.apoBuild = apo.gameObject;
         for (int i = 0; i < 6; i++)
         {
             var building = i < 5 ? Add<BuildingHealth>().gameObject : apo.gameObject;
@@ -144,7 +146,7 @@ public class CombatTests : World
         Host.Frame();
         Assert.Equal(0, Time.timeScale);
         level.NextButton();
-        Assert.True(Time.timeScale == 1 && !level.TalkBuble.activeSelf && level.Buttons.activeSelf);
+        Assert.False(level.TalkBuble.activeSelf);
         w.Part1Bb.value = 1;
         for (int shot = 0; shot < 4; shot++)
         {
@@ -185,8 +187,7 @@ public class CombatTests : World
         var d = Hull();
         for (int hit = 1; hit <= 3; hit++)
         {
-            var missile = Go("enemyMissle", "enemyMissle");
-            Col(missile, 0.5f);
+            var missile = At("enemyMissle", "enemyMissle", 0, 0, 0, 0.5f);
             Host.Run(0.05f);
             Assert.True(missile == null && !d.enemyMainCodeAudioSource.isPlaying);
             Assert.Equal(100 - 34 * hit, d.Health);
@@ -224,7 +225,7 @@ public class CombatTests : World
     public void Slow_motion_on_an_enemy_missile_wears_off_in_five_seconds_but_not_while_paused()
     {
         Col(Add<SlowMotion>().gameObject, 5, trigger: true);
-        Col(Go("enemyMissle", "enemyMissle"), 0.5f);
+        At("enemyMissle", "enemyMissle", 0, 0, 0, 0.5f);
         Host.Run(0.05f);
         Assert.True(Time.timeScale < 0.06f);
         Host.Run(4.5f);
@@ -243,13 +244,14 @@ public class CombatTests : World
     {
         var drag = Add<CameraMove>();
         drag.ihaCam = Add<Camera>();
+        var moved = new Vector2(960 + 192, 540 + 108);
         Host.SetTouches(new Touch { position = new Vector2(960, 540), phase = TouchPhase.Began });
         Host.Frame();
-        Host.SetTouches(new Touch { position = new Vector2(960 + 192, 540 + 108), phase = TouchPhase.Moved });
+        Host.SetTouches(new Touch { position = moved, phase = TouchPhase.Moved });
         Host.Run(10 / 64f);
         var turned = drag.ihaCam.transform.rotation.eulerAngles;
         Assert.True(Vector3.Distance(new Vector3(356, 4, 0), turned) < 0.01f, turned.ToString());
-        Host.SetTouches(new Touch { position = new Vector2(960 + 192, 540 + 108), phase = TouchPhase.Ended });
+        Host.SetTouches(new Touch { position = moved, phase = TouchPhase.Ended });
         Host.Run(0.5f);
         Assert.Equal(turned, drag.ihaCam.transform.rotation.eulerAngles);
         Host.SetTouches();

@@ -31,6 +31,18 @@ public abstract class World
         return c;
     }
 
+    protected static GameObject At(string name, string tag, float x, float y, float z, float radius, bool trigger = false)
+    {
+        var g = Go(name, tag);
+        g.transform.position = new Vector3(x, y, z);
+        Col(g, radius, trigger);
+        return g;
+    }
+
+    /// <summary>A level's TalkBuble, Buttons, LevelEndPanel and DeadPanel, as the level starts.</summary>
+    protected static (GameObject, GameObject, GameObject, GameObject) Panels() =>
+        (Go("TalkBuble"), Go("Buttons"), Go("LevelEndPanel", active: false), Go("DeadPanel", active: false));
+
     protected static void Load(object scene)
     {
         if (scene is int index) Application.LoadLevel(index); else Application.LoadLevel((string)scene);
