@@ -92,7 +92,6 @@ namespace UnityEngine
         static readonly System.Random random = new System.Random();
         /// <summary>The maximum is excluded.</summary>
         public static int Range(int min, int max) => max <= min ? min : random.Next(min, max);
-        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 
     public class YieldInstruction
