@@ -36,20 +36,19 @@ public class ApoCode : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Checked every frame, so the exact values 10 and 0 are seen right after a hit.
+        // Checked every frame, so health at 10 or under, and at 0 or under, is seen right after a hit.
         TakeDamage();
 
     }
     public void TakeDamage()
     {
         HealthBar.fillAmount = health / startHealth;    
-        // Exact comparisons hold because missile hits change health in steps of 10, e.g. 30, 20,
-        // 10, 0.
-        if (health == 10)
+        // Ranges, not exact values: a terrorist clone in contact drains health by fractions.
+        if (health <= 10 && health > 0)
         {
             Black.SetActive(true);
         }
-        else if (health == 0)
+        else if (health <= 0)
         {
             ApoAnimMissle.SetActive(true);
             ihaCam.enabled = false;

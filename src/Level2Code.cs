@@ -40,7 +40,7 @@ public class Level2Code : MonoBehaviour
             LevelEndPanel.SetActive(true);
             Buttons.SetActive(false);
             // Runs every frame while the count stays at 6, rewriting the same value.
-            PlayerPrefs.SetInt("levelReached", nextLevel);
+            PlayerPrefs.SetInt("levelReached", Mathf.Max(nextLevel, PlayerPrefs.GetInt("levelReached")));
 
         }
 

@@ -36,7 +36,7 @@ public class Level3Code : MonoBehaviour {
         {
             LevelEndPanel.SetActive(true);
             Buttons.SetActive(false);
-            PlayerPrefs.SetInt("levelReached", nextLevel);
+            PlayerPrefs.SetInt("levelReached", Mathf.Max(nextLevel, PlayerPrefs.GetInt("levelReached")));
             winPanelActive = true;
         }
 

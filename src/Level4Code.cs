@@ -33,7 +33,7 @@ public class Level4Code : MonoBehaviour {
         {
             LevelEndPanel.SetActive(true);
             Buttons.SetActive(false);
-            PlayerPrefs.SetInt("levelReached", nextLevel);
+            PlayerPrefs.SetInt("levelReached", Mathf.Max(nextLevel, PlayerPrefs.GetInt("levelReached")));
         }
 
     }

@@ -43,7 +43,7 @@ public class Level5Code : MonoBehaviour {
         {
             LevelEndPanel.SetActive(true);
             Buttons.SetActive(false);
-            PlayerPrefs.SetInt("levelReached", nextLevel);
+            PlayerPrefs.SetInt("levelReached", Mathf.Max(nextLevel, PlayerPrefs.GetInt("levelReached")));
             hasardurdur = true;
             audio.SetActive(false);
         }

@@ -53,10 +53,9 @@ public class Level6Code : MonoBehaviour {
     public void videoGo()
     {
         ShowVideoAd();
-        // Adds one to the saved value instead of writing a fixed level. The key defaults to 0 if
-        // missing, and each call advances it again.
+        // Level 6 is the last: the saved value becomes 6 unless it already is, however often it is won.
         int levelReached = PlayerPrefs.GetInt("levelReached");
-        levelReached++;
+        levelReached = Mathf.Max(levelReached, 6);
         PlayerPrefs.SetInt("levelReached", levelReached);
         Application.LoadLevel("video");
 

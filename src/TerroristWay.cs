@@ -74,7 +74,7 @@ public class TerroristWay : MonoBehaviour
             stop = true;
             animator.SetBool("IsStop", true);
         }
-        if (theCollision.gameObject.tag == "terrorist(Clone)")
+        if (theCollision.gameObject.name == "terrorist(Clone)")
         {
             stop = true;
             animator.SetBool("IsStop", true);

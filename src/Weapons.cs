@@ -205,6 +205,7 @@ public class Weapons : MonoBehaviour
     //panelde yeniden baslat
     public void YenidenBaslat()
     {
+        Time.timeScale = 1;
         Application.LoadLevel(Application.loadedLevel);
 
     }

@@ -121,6 +121,7 @@ namespace UnityEngine
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 
     public enum Space { World, Self }

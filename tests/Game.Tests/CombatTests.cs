@@ -80,7 +80,7 @@ public class CombatTests : World
         w.Pause();
         w.YenidenBaslat();
         Host.Frame();
-        Assert.True(Application.loadedLevel == 6 && w == null);
+        Assert.True(Application.loadedLevel == 6 && w == null && Time.timeScale == 1);
         w = Arm();
         Assert.False(Weapons.durdur);
         w.Pause();
@@ -143,6 +143,7 @@ public class CombatTests : World
             Col(building, 1);
         }
         apo.gameObject.SetActive(false);
+        At("terrorist(Clone)", "Untagged", 0, 0, 30, 0.5f, trigger: true);
         Host.Frame();
         Assert.Equal(0, Time.timeScale);
         level.NextButton();
@@ -161,6 +162,9 @@ public class CombatTests : World
         Host.Run(1);
         Assert.True(level.LevelEndPanel.activeSelf && !level.Buttons.activeSelf && apo == null);
         Assert.Equal((6, 2), (BuildingHealth.YokEdilenBinalar, PlayerPrefs.GetInt("levelReached")));
+        PlayerPrefs.SetInt("levelReached", 5);
+        Host.Frame();
+        Assert.Equal(5, PlayerPrefs.GetInt("levelReached"));
         level.Level3Go();
         Host.Frame();
         Assert.Equal("Bolum1Video", Application.loadedLevelName);
