@@ -162,9 +162,7 @@ public class CombatTests : World
         Host.Run(1);
         Assert.True(level.LevelEndPanel.activeSelf && !level.Buttons.activeSelf && apo == null);
         Assert.Equal((6, 2), (BuildingHealth.YokEdilenBinalar, PlayerPrefs.GetInt("levelReached")));
-        PlayerPrefs.SetInt("levelReached", 5);
-        Host.Frame();
-        Assert.Equal(5, PlayerPrefs.GetInt("levelReached"));
+        KeepsLaterLevel(5);
         level.Level3Go();
         Host.Frame();
         Assert.Equal("Bolum1Video", Application.loadedLevelName);

@@ -58,9 +58,7 @@ public class LevelTests : World
         (replay.TalkBuble, replay.Buttons, replay.LevelEndPanel, replay.DeadPanel) = Panels();
         Host.Frame();
         (MaxCarEnter.MaxCarNumber, BuildingHealth.YokEdilenBinalar) = (2, 8);
-        PlayerPrefs.SetInt("levelReached", 5);
-        Host.Frame();
-        Assert.Equal(5, PlayerPrefs.GetInt("levelReached"));
+        KeepsLaterLevel(5);
         level.level4Go();
         Host.Frame();
         Assert.Equal("Bolum2Video", Application.loadedLevelName);
@@ -103,9 +101,7 @@ public class LevelTests : World
         }
         Host.Frame();
         Assert.True(TerroristHealth.YokEdilenDusmanlar == 10 && level.LevelEndPanel.activeSelf && PlayerPrefs.GetInt("levelReached") == 4);
-        PlayerPrefs.SetInt("levelReached", 6);
-        Host.Frame();
-        Assert.Equal(6, PlayerPrefs.GetInt("levelReached"));
+        KeepsLaterLevel(6);
 
         Host.Run(2.5f);
         Assert.True(save.DeadPanel.activeSelf && Time.timeScale == 0 && save == null);
@@ -163,9 +159,7 @@ public class LevelTests : World
         (TerroristHealth.YokEdilenDusmanlar, BuildingHealth.YokEdilenBinalar) = (3, 3);
         Host.Frame();
         Assert.True(level.LevelEndPanel.activeSelf && !level.audio.activeSelf && PlayerPrefs.GetInt("levelReached") == 5);
-        PlayerPrefs.SetInt("levelReached", 6);
-        Host.Frame();
-        Assert.Equal(6, PlayerPrefs.GetInt("levelReached"));
+        KeepsLaterLevel(6);
         var health = soldier.HealthBar.fillAmount;
         Host.Run(1);
         Assert.Equal(health, soldier.HealthBar.fillAmount);

@@ -43,6 +43,14 @@ public abstract class World
     protected static (GameObject, GameObject, GameObject, GameObject) Panels() =>
         (Go("TalkBuble"), Go("Buttons"), Go("LevelEndPanel", active: false), Go("DeadPanel", active: false));
 
+    /// <summary>With a level won, a later level saved since stays saved on the next frame.</summary>
+    protected static void KeepsLaterLevel(int later)
+    {
+        PlayerPrefs.SetInt("levelReached", later);
+        Host.Frame();
+        Assert.Equal(later, PlayerPrefs.GetInt("levelReached"));
+    }
+
     protected static void Load(object scene)
     {
         if (scene is int index) Application.LoadLevel(index); else Application.LoadLevel((string)scene);
