@@ -26,10 +26,10 @@ public class CameraRotation : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		// RotateWtihView reads the MoveVector that PoolInput just set, so these two lines must
+		// RotateWithView reads the MoveVector that PollInput just set, so these two lines must
 		// stay in this order.
-		MoveVector = PoolInput();
-		MoveVector = RotateWtihView();
+		MoveVector = PollInput();
+		MoveVector = RotateWithView();
 		Move();
 		
 	}
@@ -50,7 +50,7 @@ public class CameraRotation : MonoBehaviour
 	
 	
 
-	Vector3 PoolInput()
+	Vector3 PollInput()
 	{
 		Vector3 direction = Vector3.zero;
         // The horizontal stick maps to z and the vertical stick to y.
@@ -67,7 +67,7 @@ public class CameraRotation : MonoBehaviour
 	}
 
 	
-	Vector3 RotateWtihView()
+	Vector3 RotateWithView()
 	{
 		if (camTransform != null)
 		{

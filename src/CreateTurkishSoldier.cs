@@ -26,7 +26,7 @@ public class CreateTurkishSoldier : MonoBehaviour
        
      
 
-        StartCoroutine(Example());
+        StartCoroutine(SpawnSoldiers());
 
 
 
@@ -45,7 +45,7 @@ public class CreateTurkishSoldier : MonoBehaviour
 
     }
 
-    IEnumerator Example()
+    IEnumerator SpawnSoldiers()
     {
 
 
@@ -59,12 +59,12 @@ public class CreateTurkishSoldier : MonoBehaviour
 
             // Integer Range excludes the upper bound, so indices stay valid; an empty list makes
             // the indexing below throw.
-            int x = Random.Range(0, SoldierSpawnPoint.Count);
-            int y = Random.Range(0, Soldier.Count);
+            int spawnIndex = Random.Range(0, SoldierSpawnPoint.Count);
+            int soldierIndex = Random.Range(0, Soldier.Count);
 
 
 
-            CloneSoldier = Instantiate(Soldier[y], SoldierSpawnPoint[x].transform.position, SoldierSpawnPoint[x].transform.rotation);
+            CloneSoldier = Instantiate(Soldier[soldierIndex], SoldierSpawnPoint[spawnIndex].transform.position, SoldierSpawnPoint[spawnIndex].transform.rotation);
 
 
 

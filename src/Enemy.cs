@@ -42,7 +42,7 @@ public class Enemy : MonoBehaviour
         
 
 
-        StartCoroutine(Example());
+        StartCoroutine(SpawnCars());
 
       
     }
@@ -60,7 +60,7 @@ public class Enemy : MonoBehaviour
         }
         
     }
-    IEnumerator Example()
+    IEnumerator SpawnCars()
     {
         
 
@@ -70,9 +70,9 @@ public class Enemy : MonoBehaviour
             // Waits Timer seconds before every spawn, including the first.
             yield return new WaitForSeconds(Timer);
             print("Sending Enemy::::::::::::::::::::::::::");
-            int x = Random.Range(0, CarSpawnPoint.Count);
+            int spawnIndex = Random.Range(0, CarSpawnPoint.Count);
 
-            CloneCar = Instantiate(Car, CarSpawnPoint[x].transform.position, CarSpawnPoint[x].transform.rotation);
+            CloneCar = Instantiate(Car, CarSpawnPoint[spawnIndex].transform.position, CarSpawnPoint[spawnIndex].transform.rotation);
             
 
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class EnemyAI : MonoBehaviour
 {
     private Transform target;
-    private int wavepointiNDEX;
+    private int wavepointIndex;
     public float speed=10f;
    
     // Start is called before the first frame update
@@ -34,12 +34,12 @@ public class EnemyAI : MonoBehaviour
     {
         // At the last waypoint the enemy removes itself; the return prevents indexing past the
         // array.
-        if(wavepointiNDEX >=Waypoints.points.Length-1)
+        if(wavepointIndex >=Waypoints.points.Length-1)
         {
             Destroy(gameObject);
             return;
         }
-        wavepointiNDEX++;
-        target = Waypoints.points[wavepointiNDEX];
+        wavepointIndex++;
+        target = Waypoints.points[wavepointIndex];
     }
 }

@@ -37,8 +37,8 @@ public class EnemyBuild : MonoBehaviour {
     /// </summary>
     IEnumerator Rocket()
     {
-        int x = Random.Range(5, 15);
-        yield return new WaitForSeconds(x);
+        int sec = Random.Range(5, 15);
+        yield return new WaitForSeconds(sec);
         CreateRocket();
         StartCoroutine(Rocket());
     }

@@ -37,9 +37,9 @@ public class GirisEkraniCode : MonoBehaviour
 
         // Writes the volume back so "ses" exists with 0.1 on first launch; AudioManagerCode reads
         // it later.
-        float gecici2 = PlayerPrefs.GetFloat("ses", 0.1f);
-        PlayerPrefs.SetFloat("ses", gecici2);
-        print("ses" + gecici2);
+        float ses = PlayerPrefs.GetFloat("ses", 0.1f);
+        PlayerPrefs.SetFloat("ses", ses);
+        print("ses" + ses);
         StartCoroutine(GetText());
 
 

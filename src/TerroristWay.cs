@@ -56,13 +56,13 @@ public class TerroristWay : MonoBehaviour
         // get all possible targets
        float distance = Mathf.Infinity;
         // Squared distances keep the same order as real distances, so no square root is needed.
-        foreach (GameObject gameObjectFinder in GameObject.FindGameObjectsWithTag("TerroristGoPoint"))
+        foreach (GameObject goPoint in GameObject.FindGameObjectsWithTag("TerroristGoPoint"))
         {
-            var diff = (gameObjectFinder.transform.position - transform.position).sqrMagnitude;
+            var diff = (goPoint.transform.position - transform.position).sqrMagnitude;
             if (diff < distance)
             {
                 distance = diff;
-                target = gameObjectFinder.transform;
+                target = goPoint.transform;
             }
         }
     }
