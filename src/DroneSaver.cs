@@ -69,7 +69,7 @@ public class DroneSaver : MonoBehaviour
         {
             Destroy(target.gameObject);
             SmokePrefab.emissionRate = 0;
-            Destroy(missileMod.gameObject);
+            Destroy(missileMod);
             Destroy(gameObject);
         }
     }

@@ -54,7 +54,7 @@ public class Enemy : MonoBehaviour
         // The car may be destroyed during the wait, and then no rocket is launched.
         if(Car != null)
         {
-           Rigidbody circleClone= Instantiate(missile, Car.transform.position, Car.transform.rotation);
+           Instantiate(missile, Car.transform.position, Car.transform.rotation);
             GetComponent<AudioSource>().Play();
            
         }

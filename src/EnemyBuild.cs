@@ -20,7 +20,7 @@ public class EnemyBuild : MonoBehaviour {
     void CreateRocket()
     {
 
-        enemyMainCodeAudioSource.GetComponent<AudioSource>().Play();
+        enemyMainCodeAudioSource.Play();
         Instantiate(EnemyMissle, transform.position, transform.rotation);
 
 

@@ -81,7 +81,7 @@ public class EnemyMissle : MonoBehaviour
 
             // Smoke emission is stopped before the model is destroyed.
             SmokePrefab.emissionRate = 0;
-            Destroy(missileMod.gameObject);
+            Destroy(missileMod);
             Destroy(gameObject);
         }
     }

@@ -54,7 +54,7 @@ public class GirisEkraniCode : MonoBehaviour
     IEnumerator GetText()
     {
 
-        ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)TrustCertificate; UnityWebRequest www = UnityWebRequest.Get("https://www.studio.example/newgame");
+        ServicePointManager.ServerCertificateValidationCallback = TrustCertificate; UnityWebRequest www = UnityWebRequest.Get("https://www.studio.example/newgame");
         yield return www.SendWebRequest();
 
         // On any network or HTTP error, the promo panel is hidden and game audio starts.
@@ -67,10 +67,9 @@ public class GirisEkraniCode : MonoBehaviour
         else
         {
 
-            string mesaj123 = www.downloadHandler.text;
             // The response is line based: line one is "0" for no promo or otherwise the video URL,
             // and line two is the store link.
-            string[] adparams = mesaj123.Split('\n');
+            string[] adparams = www.downloadHandler.text.Split('\n');
 
             if (adparams[0] == "0")
             {

@@ -18,32 +18,32 @@ public class LevelManager : MonoBehaviour {
     /// </summary>
     public void iha()
     {
-        GecisCode.level =("1");
+        GecisCode.level = "1";
         Application.LoadLevel("GecisEkran");
     }
     public void level2()
     {
-        GecisCode.level = ("2");
+        GecisCode.level = "2";
         Application.LoadLevel("GecisEkran");
     }
     public void level3()
     {
-        GecisCode.level =("3");
+        GecisCode.level = "3";
         Application.LoadLevel("GecisEkran");
     }
     public void level4()
     {
-        GecisCode.level = ("4");
+        GecisCode.level = "4";
         Application.LoadLevel("GecisEkran");
     }
     public void level5()
     {
-        GecisCode.level = ("5");
+        GecisCode.level = "5";
         Application.LoadLevel("GecisEkran");
     }
     public void level6()
     {
-        GecisCode.level = ("6");
+        GecisCode.level = "6";
         Application.LoadLevel("GecisEkran");
     }
 

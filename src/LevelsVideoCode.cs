@@ -36,31 +36,31 @@ public class LevelsVideoCode : MonoBehaviour {
     }
     void Bolum1VideoInvoke()
     {
-        GecisCode.level = ("3");
+        GecisCode.level = "3";
         Application.LoadLevel("GecisEkran");
     }
 
     void Bolum2VideoInvoke()
     {
-       GecisCode.level = ("4");
+       GecisCode.level = "4";
         Application.LoadLevel("GecisEkran");
     }
     void Bolum3VideoInvoke()
     {
         print("999999999999999999999999999999999999999999999");
-        GecisCode.level = ("5");
+        GecisCode.level = "5";
         Application.LoadLevel("GecisEkran");
     }
 
     void Bolum4VideoInvoke()
     {
-        GecisCode.level = ("6");
+        GecisCode.level = "6";
         Application.LoadLevel("GecisEkran");
     }
      void Bolum5VideoInvoke()
     {
          // The last video returns to GirisEkrani through the transition scene.
-         GecisCode.level = ("GirisEkrani");
+         GecisCode.level = "GirisEkrani";
         Application.LoadLevel("GecisEkran");
     }
 

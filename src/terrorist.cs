@@ -20,7 +20,7 @@ public class terrorist : MonoBehaviour {
 
     void OnTriggerEnter(Collider target)
     {
-        if (target.gameObject.name == ("TerroristhouseHasarArea"))
+        if (target.gameObject.name == "TerroristhouseHasarArea")
         {
             muzzleFlash.SetActive(true);
             audio.mute = false;
