@@ -51,11 +51,11 @@ private bool isZooming;
 			Vector3 pos = Input.GetTouch(0).position - mouseOrigin;
 			// Viewport conversion scales by screen size: a 540 px drag on a 1080 px wide screen
 			// gives 0.5, times turnSpeed 4 is 2 degrees per frame.
-			Vector3 pos2 = ihaCam.ScreenToViewportPoint(new Vector3(pos.x,pos.y,0));
+			Vector3 viewportPos = ihaCam.ScreenToViewportPoint(new Vector3(pos.x,pos.y,0));
 			
 			// Pitch uses the camera's own right axis, while yaw uses world up.
-			ihaCam.transform.RotateAround(ihaCam.transform.position,ihaCam.transform.right, -pos2.y * turnSpeed);
-			ihaCam.transform.RotateAround(ihaCam.transform.position, Vector3.up, pos2.x * turnSpeed);
+			ihaCam.transform.RotateAround(ihaCam.transform.position,ihaCam.transform.right, -viewportPos.y * turnSpeed);
+			ihaCam.transform.RotateAround(ihaCam.transform.position, Vector3.up, viewportPos.x * turnSpeed);
 		}
 		
 		

@@ -19,16 +19,16 @@ public class ShowError : MonoBehaviour {
         // The arrow stays hidden unless both early returns below are passed.
         rend.enabled = false; //başta görünmez yapa
 
-        Vector3 newWorldPoint = Camera.main.WorldToViewportPoint(goTarget.transform.position);
+        Vector3 viewportPoint = Camera.main.WorldToViewportPoint(goTarget.transform.position);
 
         // Viewport z is the distance in front of the camera. Targets behind it or too close get no
         // arrow.
-        if (newWorldPoint.z < Camera.main.nearClipPlane) //Eğer terorist kameranın clip plane alanından küçükse
+        if (viewportPoint.z < Camera.main.nearClipPlane) //Eğer terorist kameranın clip plane alanından küçükse
         {
             return; //bir işlem yapma
         }
-        if (newWorldPoint.x >= 0 && newWorldPoint.x <= 1 //Eğer teroristin x ve y konumu 0 ile 1 arasındaysa yani ekranın içindeyse
-            && newWorldPoint.y >= 0 && newWorldPoint.y <= 1)
+        if (viewportPoint.x >= 0 && viewportPoint.x <= 1 //Eğer teroristin x ve y konumu 0 ile 1 arasındaysa yani ekranın içindeyse
+            && viewportPoint.y >= 0 && viewportPoint.y <= 1)
         {
             return; //bir işlem yapma
         }
@@ -36,21 +36,21 @@ public class ShowError : MonoBehaviour {
         rend.enabled = true; //Ekranın içinde değilse, yani dışındaysa image aktif olsun.
 
         // This shifts the origin to the screen centre, so the angle is measured from the middle.
-        newWorldPoint.x -= 0.5f;
-        newWorldPoint.y -= 0.5f;
-        newWorldPoint.z = 0; //z konumunu 0 yaptık
+        viewportPoint.x -= 0.5f;
+        viewportPoint.y -= 0.5f;
+        viewportPoint.z = 0; //z konumunu 0 yaptık
 
         // Atan2(x, y) is measured clockwise from straight up. A target to the right gives 90
         // degrees, which becomes a z rotation of -90.
-        float angle = Mathf.Atan2(newWorldPoint.x, newWorldPoint.y); 
+        float angle = Mathf.Atan2(viewportPoint.x, viewportPoint.y); 
         transform.localEulerAngles = new Vector3(0, 0, -angle * Mathf.Rad2Deg); //rotasyonunu terrorist imagine yani target a göre hesapladık
 
         // This puts the arrow on a circle of radius 0.5 around the centre. Right gives (1, 0.5) on
         // the edge, and screen corners are never reached.
-        newWorldPoint.x = 0.5f * Mathf.Sin(angle) + 0.5f; // imagenın x konumunu üstteki whilede target(terörist)e göre hesaplamıştık şimdi ekranın dışında olduğunda ekranda ki konumunu hesapladık.
-        newWorldPoint.y = 0.5f * Mathf.Cos(angle) + 0.5f;
+        viewportPoint.x = 0.5f * Mathf.Sin(angle) + 0.5f; // imagenın x konumunu üstteki whilede target(terörist)e göre hesaplamıştık şimdi ekranın dışında olduğunda ekranda ki konumunu hesapladık.
+        viewportPoint.y = 0.5f * Mathf.Cos(angle) + 0.5f;
         // Placing the arrow just beyond the near clip plane keeps it from being clipped.
-        newWorldPoint.z = Camera.main.nearClipPlane + 0.01f;
-        transform.position = Camera.main.ViewportToWorldPoint(newWorldPoint); //bulduğu x ve y konumunda imageyı ekranda oluşturduk.
+        viewportPoint.z = Camera.main.nearClipPlane + 0.01f;
+        transform.position = Camera.main.ViewportToWorldPoint(viewportPoint); //bulduğu x ve y konumunda imageyı ekranda oluşturduk.
     }
 }
